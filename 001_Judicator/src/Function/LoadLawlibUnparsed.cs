@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using Judicator.Data;
+using MyOrm.Common;
+
+namespace Judicator.Function
+{
+    /// <summary>
+    /// 从总库读取
+    /// </summary>
+    public class LoadLawlibUnparsed
+    {
+        public List<TabLawlibView> All()
+        {
+            // The default connection is opened and closed around a single search; if Search
+            // throws, the close is skipped.
+            MyOrm.Configuration.DefaultConnection.Open();
+            List<TabLawlibView> tst = new List<TabLawlibView>();
+            DAOFactory _daoFactory = new DAOFactory();
+            TabLawlibViewDAO tlDao = new TabLawlibViewDAO();
+            // Selects only entries whose Department_ID is null, meaning ones not yet assigned to a
+            // department.
+            SimpleCondition con = new SimpleCondition("Department_ID",(object)null);
+            tst = tlDao.Search(con);
+            MyOrm.Configuration.DefaultConnection.Close();
+            return tst;
+        }
+    }
+}
