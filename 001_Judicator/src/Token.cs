@@ -114,11 +114,7 @@ namespace Judicator {
         public static string WordToNumber(string word) {
             //所有汉字数字
             string pattern = @"([零一二三四五六七八九十百千万亿])+";
-            MatchCollection matches = Regex.Matches(word, pattern);
-            foreach (Match o in matches) {
-                word = word.Replace(o.Value, Word2Number(o.Value));
-            }
-            return word;
+            return Regex.Replace(word, pattern, o => Word2Number(o.Value));
         }
 
 
@@ -128,22 +124,22 @@ namespace Judicator {
         /// <param name="w"></param>
         /// <returns></returns>
         private static string Word2Number(string w) {
-            // An empty string comes back unchanged. The pattern below splits a run into the part
-            // ending in 亿, the part ending in 万 and the rest. If the split gives fewer than four
-            // pieces, the run is returned as it came in; otherwise the parts are weighted by
-            // 100000000, 10000 and 1.
+            // An empty string comes back unchanged. The pattern below reads a run as the part
+            // before 亿, the part before 万 and the rest, each without its unit. A run it doesn't
+            // match is returned as it came in; otherwise the parts are weighted by 100000000, 10000
+            // and 1.
             if (w == "") return w;
             string s1 = "零一二三四五六七八九";
             string[] s2 = { "十", "百", "千" };
             string s3 = "十百千";
             string[] s4 = { "万", "亿" };
             //含0~9、十、百、千、万、亿的正则表达式 
-            string pan = "^([" + s1 + s3 + "]+" + s4[1] + ")?([" + s1 + s3 + "]+" + s4[0] + ")?([" + s1 + s3 + "]+)?$";
+            string pan = "^(?:([" + s1 + s3 + "]+)" + s4[1] + ")?(?:([" + s1 + s3 + "]+)" + s4[0] + ")?([" + s1 + s3 + "]+)?$";
             //分割汉字数字 
-            string[] ss = Regex.Split(w, pan);
+            Match ss = Regex.Match(w, pan);
             //返回转换后数字 
-            if (ss.Length < 4) return w;
-            else return (Convert.ToInt64(foh(ss[1])) * 100000000 + Convert.ToInt64(foh(ss[2])) * 10000 + Convert.ToInt64(foh(ss[3]))).ToString();
+            if (!ss.Success) return w;
+            else return (Convert.ToInt64(foh(ss.Groups[1].Value)) * 100000000 + Convert.ToInt64(foh(ss.Groups[2].Value)) * 10000 + Convert.ToInt64(foh(ss.Groups[3].Value))).ToString();
         }
 
         /// <summary>
@@ -241,7 +237,7 @@ namespace Judicator {
                     result = unit;
                     tmpunit = 1;
                     // A unit in first position has no digit before it and counts as one of itself,
-                    // so "十二" gives 2 + 10 = 12.
+                    // here and in the branch below, so "十二" gives 2 + 10 = 12 and "十万" 100000.
                     if (i == 0) {
                         sum += result * tmpunit;
                     }
@@ -249,6 +245,9 @@ namespace Judicator {
                 }
                 if (unit > tmpunit) {
                     tmpunit = unit;
+                    if (i == 0) {
+                        sum += result * tmpunit;
+                    }
                     continue;
                 }
                 sum += result * tmpunit * Token.CharToNumber(temp[i]);

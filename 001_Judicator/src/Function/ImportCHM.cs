@@ -31,10 +31,9 @@ namespace Judicator.Function
             _reader = new HtmlHelpSystem();
             HtmlHelpSystem.UrlPrefix = @"mk:@MSITStore:";
             loger = LoggerService.GetLogger();
-            // TEMP is read first and TMP is only tried when TEMP is empty; a missing TEMP variable
-            // gives null here and Length then throws.
+            // TEMP is read first and TMP is tried when TEMP is missing or empty.
             string tempDir = Environment.GetEnvironmentVariable("TEMP");
-            if (!(tempDir.Length > 0)) tempDir = Environment.GetEnvironmentVariable("TMP");
+            if (string.IsNullOrEmpty(tempDir)) tempDir = Environment.GetEnvironmentVariable("TMP");
             // The dump info is built once and reused by every LoadCHM call, so all loads write
             // their TOC, index and string dumps into the same temp folder.
             _dmpInfo = new DumpingInfo(

@@ -1,0 +1,2 @@
+CREATE TABLE TabLawlib (ID INTEGER PRIMARY KEY, Name TEXT, LawSource TEXT, SourceType INTEGER, Department_ID INTEGER);
+CREATE VIEW TabLawlibView AS SELECT * FROM TabLawlib;

@@ -1,0 +1,11 @@
+using MyOrm;
+
+namespace Judicator.Data
+{
+    /// <summary>
+    /// 法规总库视图的数据访问
+    /// </summary>
+    public class TabLawlibViewDAO : ObjectDAO<TabLawlibView>
+    {
+    }
+}
