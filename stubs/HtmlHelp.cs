@@ -56,7 +56,7 @@ namespace HtmlHelp
                 {
                     if (m.Groups[1].Value == "/")
                         level = levels.Pop();
-                    else if (m.Value[1] == 'u' || m.Value[1] == 'U')
+                    else if (m.Groups[1].Success)
                     {
                         levels.Push(level);
                         level = last == null ? level : last.Children;

@@ -21,7 +21,8 @@ namespace MyOrm
 
         public List<T> Search(Condition condition)
         {
-            DbCommand command = CreateCommand("SELECT * FROM " + table);
+            DbCommand command = CreateCommand();
+            command.CommandText = "SELECT * FROM " + table;
             if (condition != null)
                 command.CommandText += " WHERE " + ToSql(command, condition);
             List<T> list = new List<T>();
@@ -44,7 +45,7 @@ namespace MyOrm
 
         public bool Insert(object o)
         {
-            DbCommand command = CreateCommand(null);
+            DbCommand command = CreateCommand();
             command.CommandText = "INSERT INTO " + table + " (" + string.Join(", ", properties.Select(p => p.Name))
                 + ") VALUES (" + string.Join(", ", properties.Select(p => AddParameter(command, p.GetValue(o, null)))) + ")";
             return command.ExecuteNonQuery() > 0;
@@ -52,7 +53,7 @@ namespace MyOrm
 
         public bool Update(object o)
         {
-            DbCommand command = CreateCommand(null);
+            DbCommand command = CreateCommand();
             command.CommandText = "UPDATE " + table + " SET " + string.Join(", ", properties.Where(p => p != key)
                 .Select(p => p.Name + " = " + AddParameter(command, p.GetValue(o, null))))
                 + " WHERE ID = " + AddParameter(command, key.GetValue(o, null));
@@ -71,16 +72,14 @@ namespace MyOrm
 
         public bool DeleteByKeys(params object[] keys)
         {
-            DbCommand command = CreateCommand(null);
+            DbCommand command = CreateCommand();
             command.CommandText = "DELETE FROM " + table + " WHERE ID = " + AddParameter(command, keys[0]);
             return command.ExecuteNonQuery() > 0;
         }
 
-        private static DbCommand CreateCommand(string sql)
+        private static DbCommand CreateCommand()
         {
-            DbCommand command = Configuration.DefaultConnection.CreateCommand();
-            command.CommandText = sql;
-            return command;
+            return Configuration.DefaultConnection.CreateCommand();
         }
 
         private static string AddParameter(DbCommand command, object value)
