@@ -11,6 +11,7 @@ public class TokenTests
         Assert.Equal("120000000", Token.WordToNumber("一亿二千万"));
         Assert.Equal("第10条第12条", Token.WordToNumber("第十条第十二条"));
         Assert.Equal("第壹条", Token.WordToNumber("第壹条"));
+        Assert.Equal("1010", Token.WordToNumber("一千零十"));
     }
 
     [Fact]
@@ -20,5 +21,7 @@ public class TokenTests
         Assert.Equal(200000, Token.ParseCnToInt("二十万"));
         Assert.Equal(100000, Token.ParseCnToInt("十万"));
         Assert.Equal(105, Token.ParseCnToInt("一百 零五"));
+        Assert.Equal(1010, Token.ParseCnToInt("一千零十"));
+        Assert.Equal(100100000, Token.ParseCnToInt("一亿零十万"));
     }
 }

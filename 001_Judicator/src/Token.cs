@@ -153,10 +153,11 @@ namespace Judicator {
             string s1 = "零一二三四五六七八九";
             string[] s2 = { "十", "百", "千" };
             string[] s4 = { "万", "亿" };
-            // A leading 十 has no digit before it and counts as ten, so "十二" gives 10 + 2 = 12.
+            // A 十 that leads or follows 零 has no digit before it and counts as ten, so "十二" gives
+            // 10 + 2 = 12 and "一千零十" 1010.
             int n = 0;
             //为1~19时.加10. 
-            if (str.IndexOf(s2[0]) == 0) n = 10;
+            if (str.IndexOf(s2[0]) == 0 || str.Contains(s1[0] + s2[0])) n = 10;
             //将零移除 
             str = Regex.Replace(str, s1[0].ToString(), "");
             //为XY时.为X*10+Y
@@ -236,16 +237,17 @@ namespace Judicator {
                 if (unit > result) {
                     result = unit;
                     tmpunit = 1;
-                    // A unit in first position has no digit before it and counts as one of itself,
-                    // here and in the branch below, so "十二" gives 2 + 10 = 12 and "十万" 100000.
-                    if (i == 0) {
+                    // A unit in first position or after 零 has no digit before it and counts as one
+                    // of itself, here and in the branch below, so "十二" gives 2 + 10 = 12, "十万"
+                    // 100000 and "一千零十" 1010.
+                    if (i == 0 || temp[i - 1] == '零') {
                         sum += result * tmpunit;
                     }
                     continue;
                 }
                 if (unit > tmpunit) {
                     tmpunit = unit;
-                    if (i == 0) {
+                    if (i == 0 || temp[i - 1] == '零') {
                         sum += result * tmpunit;
                     }
                     continue;

@@ -11,8 +11,8 @@ namespace Judicator.Function
     {
         public List<TabLawlibView> All()
         {
-            // The default connection is opened and closed around a single search; if Search
-            // throws, the close is skipped.
+            // The default connection is opened and closed around a single search, also when Search
+            // throws.
             MyOrm.Configuration.DefaultConnection.Open();
             List<TabLawlibView> tst = new List<TabLawlibView>();
             DAOFactory _daoFactory = new DAOFactory();
@@ -20,8 +20,11 @@ namespace Judicator.Function
             // Selects only entries whose Department_ID is null, meaning ones not yet assigned to a
             // department.
             SimpleCondition con = new SimpleCondition("Department_ID",(object)null);
-            tst = tlDao.Search(con);
-            MyOrm.Configuration.DefaultConnection.Close();
+            try {
+                tst = tlDao.Search(con);
+            } finally {
+                MyOrm.Configuration.DefaultConnection.Close();
+            }
             return tst;
         }
     }
