@@ -1,14 +1,14 @@
 namespace Judicator.Function
 {
     /// <summary>
-    /// 从Sqllite服务器导入
+    /// 从Sqlite服务器导入
     /// </summary>
-    public class ImportSqlliteServer:ImportBase
+    public class ImportSqliteServer:ImportBase
     {
         /// <summary>
         /// 构造函数
         /// </summary>
-        public ImportSqlliteServer()
+        public ImportSqliteServer()
             : base()
         {
 
