@@ -20,7 +20,7 @@ namespace Judicator.Function
         ThreadPriority _Priority;
         HtmlHelpSystem _reader;
         DumpingInfo _dmpInfo;
-        Slf.ILogger loger;
+        Slf.ILogger logger;
 
         /// <summary>
         /// 构造函数
@@ -30,7 +30,7 @@ namespace Judicator.Function
         {
             _reader = new HtmlHelpSystem();
             HtmlHelpSystem.UrlPrefix = @"mk:@MSITStore:";
-            loger = LoggerService.GetLogger();
+            logger = LoggerService.GetLogger();
             // TEMP is read first and TMP is tried when TEMP is missing or empty.
             string tempDir = Environment.GetEnvironmentVariable("TEMP");
             if (string.IsNullOrEmpty(tempDir)) tempDir = Environment.GetEnvironmentVariable("TMP");
@@ -45,7 +45,7 @@ namespace Judicator.Function
         /// </summary>
         public void LoadCHM()
         {
-            loger.Info("载入文件源:"+CHMFile);
+            logger.Info("载入文件源:"+CHMFile);
             // Source is cleared first, so each load replaces the earlier result rather than
             // appending to it.
             Source.Clear();
@@ -54,7 +54,7 @@ namespace Judicator.Function
             {
                 LoadToc(toc);
             }
-            loger.Info(string.Format("载入成功!共载入{0}个法规源文件",Source.Count));
+            logger.Info(string.Format("载入成功!共载入{0}个法规源文件",Source.Count));
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Judicator.Function
                 // Every record from this importer gets source type 2.
                 srcfile.SourceType = 2;
                 Source.Add(srcfile);
-                loger.Info("载入【" + srcfile.Name + "】");
+                logger.Info("载入【" + srcfile.Name + "】");
             }
 
         }

@@ -14,18 +14,18 @@ namespace Judicator.Function
             // The default connection is opened and closed around a single search, also when Search
             // throws.
             MyOrm.Configuration.DefaultConnection.Open();
-            List<TabLawlibView> tst = new List<TabLawlibView>();
+            List<TabLawlibView> laws = new List<TabLawlibView>();
             DAOFactory _daoFactory = new DAOFactory();
             TabLawlibViewDAO tlDao = new TabLawlibViewDAO();
             // Selects only entries whose Department_ID is null, meaning ones not yet assigned to a
             // department.
-            SimpleCondition con = new SimpleCondition("Department_ID",(object)null);
+            SimpleCondition con = new SimpleCondition("Department_ID",null);
             try {
-                tst = tlDao.Search(con);
+                laws = tlDao.Search(con);
             } finally {
                 MyOrm.Configuration.DefaultConnection.Close();
             }
-            return tst;
+            return laws;
         }
     }
 }
