@@ -129,17 +129,16 @@ namespace Judicator {
             // match is returned as it came in; otherwise the parts are weighted by 100000000, 10000
             // and 1.
             if (w == "") return w;
-            string s1 = "零一二三四五六七八九";
-            string[] s2 = { "十", "百", "千" };
-            string s3 = "十百千";
-            string[] s4 = { "万", "亿" };
+            string digits = "零一二三四五六七八九";
+            string units = "十百千";
+            string[] bigUnits = { "万", "亿" };
             //含0~9、十、百、千、万、亿的正则表达式 
-            string pan = "^(?:([" + s1 + s3 + "]+)" + s4[1] + ")?(?:([" + s1 + s3 + "]+)" + s4[0] + ")?([" + s1 + s3 + "]+)?$";
+            string pattern = "^(?:([" + digits + units + "]+)" + bigUnits[1] + ")?(?:([" + digits + units + "]+)" + bigUnits[0] + ")?([" + digits + units + "]+)?$";
             //分割汉字数字 
-            Match ss = Regex.Match(w, pan);
+            Match match = Regex.Match(w, pattern);
             //返回转换后数字 
-            if (!ss.Success) return w;
-            else return (Convert.ToInt64(foh(ss.Groups[1].Value)) * 100000000 + Convert.ToInt64(foh(ss.Groups[2].Value)) * 10000 + Convert.ToInt64(foh(ss.Groups[3].Value))).ToString();
+            if (!match.Success) return w;
+            else return (Convert.ToInt64(Group2Number(match.Groups[1].Value)) * 100000000 + Convert.ToInt64(Group2Number(match.Groups[2].Value)) * 10000 + Convert.ToInt64(Group2Number(match.Groups[3].Value))).ToString();
         }
 
         /// <summary>
@@ -147,35 +146,34 @@ namespace Judicator {
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        private static int foh(string str) {
+        private static int Group2Number(string str) {
             // Reads one group below 万. Example "二百零五": there is no leading 十, 零 is dropped to give
             // "二百五", the final 五 adds 5 and 二百 adds 200, so the result is 205.
-            string s1 = "零一二三四五六七八九";
-            string[] s2 = { "十", "百", "千" };
-            string[] s4 = { "万", "亿" };
+            string digits = "零一二三四五六七八九";
+            string[] units = { "十", "百", "千" };
             // A 十 that leads or follows 零 has no digit before it and counts as ten, so "十二" gives
             // 10 + 2 = 12 and "一千零十" 1010.
             int n = 0;
             //为1~19时.加10. 
-            if (str.IndexOf(s2[0]) == 0 || str.Contains(s1[0] + s2[0])) n = 10;
+            if (str.IndexOf(units[0]) == 0 || str.Contains(digits[0] + units[0])) n = 10;
             //将零移除 
-            str = Regex.Replace(str, s1[0].ToString(), "");
+            str = Regex.Replace(str, digits[0].ToString(), "");
             //为XY时.为X*10+Y
-            if (Regex.IsMatch(str, "([" + s1 + "])$")) {
+            if (Regex.IsMatch(str, "([" + digits + "])$")) {
                 // Only the first match of each pattern counts, so each place value is added once.
-                n = n + s1.IndexOf(Regex.Match(str, "([" + s1 + "])$").Value[0]);
+                n = n + digits.IndexOf(Regex.Match(str, "([" + digits + "])$").Value[0]);
             }
             //XY时.为X*10+Y 
-            if (Regex.IsMatch(str, "([" + s1 + "])" + s2[0])) {
-                n = n + s1.IndexOf(Regex.Match(str, "([" + s1 + "])" + s2[0]).Value[0]) * 10;
+            if (Regex.IsMatch(str, "([" + digits + "])" + units[0])) {
+                n = n + digits.IndexOf(Regex.Match(str, "([" + digits + "])" + units[0]).Value[0]) * 10;
             }
             //XYZ时.为X*100+Y*10+Z 
-            if (Regex.IsMatch(str, "([" + s1 + "])" + s2[1])) {
-                n = n + s1.IndexOf(Regex.Match(str, "([" + s1 + "])" + s2[1]).Value[0]) * 100;
+            if (Regex.IsMatch(str, "([" + digits + "])" + units[1])) {
+                n = n + digits.IndexOf(Regex.Match(str, "([" + digits + "])" + units[1]).Value[0]) * 100;
             }
             //XYZM时.为X*1000+Y*100+Z*10+M 
-            if (Regex.IsMatch(str, "([" + s1 + "])" + s2[2])) {
-                n = n + s1.IndexOf(Regex.Match(str, "([" + s1 + "])" + s2[2]).Value[0]) * 1000;
+            if (Regex.IsMatch(str, "([" + digits + "])" + units[2])) {
+                n = n + digits.IndexOf(Regex.Match(str, "([" + digits + "])" + units[2]).Value[0]) * 1000;
             }
             return n;
         }
@@ -227,12 +225,12 @@ namespace Judicator {
         public static long ParseCnToInt(string cnum) {
             // Only numerals and units are expected here, since any other character is read as unit
             // 1 and digit -1. Whitespace is removed first, and an empty string gives 0.
-            string temp = System.Text.RegularExpressions.Regex.Replace(cnum, @"\s+", "");
+            string temp = Regex.Replace(cnum, @"\s+", "");
             long result = 1, tmpunit = 1, unit = 1, sum = 0;
             // Scans right to left. result holds the largest unit seen so far and tmpunit the
             // smaller unit inside it, and each digit adds digit × result × tmpunit. Example "二十万":
             // 万 sets result to 10000, 十 sets tmpunit to 10, and 二 adds 2 × 10000 × 10 = 200000.
-            for (int i = (int)temp.Length - 1; i > -1; i--) {
+            for (int i = temp.Length - 1; i > -1; i--) {
                 unit = Token.CharToUnit(temp[i]);
                 if (unit > result) {
                     result = unit;
@@ -263,9 +261,7 @@ namespace Judicator {
         /// <param name="strChar"></param>
         /// <returns></returns>
         public bool IsMatch(string strChar) {
-            bool match = false;
-            match = this._TokenString == strChar;
-            return match;
+            return this._TokenString == strChar;
         }
 
         /// <summary>
@@ -274,9 +270,7 @@ namespace Judicator {
         /// argument always matches.
         /// </summary>
         public bool Contain(string strChar) {
-            bool match = false;
-            match = this._TokenString.Contains(strChar);
-            return match;
+            return this._TokenString.Contains(strChar);
         }
         #endregion
 
