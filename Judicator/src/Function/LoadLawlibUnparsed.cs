@@ -14,7 +14,7 @@ namespace Judicator.Function
             // The default connection is opened and closed around a single search, also when Search
             // throws.
             MyOrm.Configuration.DefaultConnection.Open();
-            List<TabLawlibView> laws = new List<TabLawlibView>();
+            List<TabLawlibView> laws;
             DAOFactory _daoFactory = new DAOFactory();
             TabLawlibViewDAO tlDao = new TabLawlibViewDAO();
             // Selects only entries whose Department_ID is null, meaning ones not yet assigned to a
